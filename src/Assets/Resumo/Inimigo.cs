@@ -15,7 +15,7 @@ public class Inimigo : Destrutivel
     // Update is called once per frame
     void Update()
     {
-
+        fisica.velocity = new Vector2(velocidade, fisica.velocity.y);
     }
 
     public override void Apanhou()
