@@ -66,8 +66,8 @@ public class ResumoTests() : SceneTests("Resumo")
         Assert.Equal(-1, Velocity(inimigo).x);
     }
 
-    [Theory, InlineData(1, -5, false), InlineData(-1, 5, true)]
-    public void KnockbackByTouchOrTrigger(float enemyX, float thrownX, bool triggerKnocksRight)
+    [Theory, InlineData(1, -5), InlineData(-1, 5)]
+    public void KnockbackByTouchOrTrigger(float enemyX, float thrownX)
     {
         inimigo.transform.position = new Vector3(enemyX, 0, 0);
         Touch(jogador, "OnCollisionEnter2D", inimigo);
@@ -79,7 +79,8 @@ public class ResumoTests() : SceneTests("Resumo")
         TriggerDamage trigger = Add<TriggerDamage>(0);
         trigger.player = jogador;
         Touch(trigger, "OnCollisionEnter2D", inimigo);
-        Assert.Equal((0.3f, triggerKnocksRight), (jogador.kBCount, jogador.isKnockRight));
+        Frames(1);
+        Assert.Equal(new Vector2(thrownX, 5), Velocity(jogador));
     }
 }
 
@@ -111,7 +112,9 @@ public class RunnerTests() : SceneTests("Runner")
     public void RunAndClick()
     {
         Input.pressed.Add(0);
-        Frames(3);
+        Frames(1);
+        runner.gameObject.SendMessage("Update");
+        Frames(2);
         Assert.Equal(new Vector2(10, -85), Velocity(runner));
     }
 

@@ -11,9 +11,9 @@ public class TriggerDamage : MonoBehaviour
         {
             player.kBCount = player.kBTime;
             if (collision.transform.position.x <= transform.position.x)
-                player.isKnockRight = true;
-            if (collision.transform.position.x > transform.position.x)
                 player.isKnockRight = false;
+            if (collision.transform.position.x > transform.position.x)
+                player.isKnockRight = true;
         }
     }
 }

@@ -18,7 +18,7 @@ public class Mecanica : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) || isFlapping)
         {
             isFlapping = true;
         }
